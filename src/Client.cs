@@ -1,0 +1,247 @@
+using System;
+using System.Windows.Forms;
+using Indy.Sockets;
+using System.Collections;
+
+namespace TCPtest
+{
+    public partial class Client : Form
+    {
+        private TCPClient myClient;
+
+        Hand h;
+        int nump = 1;
+        ArrayList enemyhands;
+
+        public string PlayerId = "nc";
+
+        public Client()
+        {
+            InitializeComponent();
+
+            string ip = "";
+
+            string sip = "localhost";
+
+            if (InputDialog.InputBox("CONNECT TO TEH BLACKJACK GAME???", "Host?", ref sip)
+                    == DialogResult.OK)
+            {
+                ip = sip;
+            }
+
+            h = new Hand();
+
+            enemyhands = new ArrayList();
+
+            myClient = new TCPClient();
+            myClient.Host = ip;
+            myClient.Port = 4000;
+            myClient.Connect();
+
+            timer1.Enabled = true;
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            myClient.IOHandler.CheckForDataOnSource(10);
+            if (!myClient.IOHandler.InputBufferIsEmpty())
+            {
+                try
+                {
+                    String text = myClient.IOHandler.ReadLn();
+                    if (text.Length > 0)
+                    {
+                        parseCommand(text);
+                    }
+                }catch (EIdConnClosedGracefully)
+                {
+                    timer1.Enabled = false;
+                }
+            }
+        }
+
+        public void setupArray()
+        {
+            for (int i = 0; i < nump; i++)
+            {
+                enemyhands.Add(new Hand());
+            }
+        }
+
+        public void parseCommand(string text)
+        {
+
+            String c = text.Substring(0, 2);
+            String ccc = text.Substring(4, 2);
+
+            if (c == PlayerId)
+            {
+                switch (ccc)
+                {
+                    case "yw":
+                        {
+                            label1.Text = "Player " + PlayerId + ": You won!";
+                            break;
+                        }
+                    case "yl":
+                        {
+                            label1.Text = "Player " + PlayerId + ": You lost!";
+                            break;
+                        }
+                    case "as":
+                        {
+                            MessageBox.Show("Oh no! The game has already started!");
+                            this.Hide();
+                            break;
+                        }
+                    case "an":
+                        {
+                            PlayerId = text.Substring(6, 2);
+                            label1.Text = "Player " + PlayerId;
+                            break;
+                        }
+                    case "yt":
+                        {
+                            setbuttons(true);
+                            break;
+                        }
+                    case "np":
+                        {
+                            string cccccccc = text.Substring(6, 1);
+                            int cccccc = cccccccc[0];
+                            cccccc = cccccc - 48;
+                            nump = cccccc;
+                            setupArray();
+                            break;
+                        }
+                    case "ny":
+                        {
+                            setbuttons(false);
+                            string sssss = "";
+                            if (h.sum < 10)
+                            {
+                                sssss = "0" + h.sum.ToString();
+                            }
+                            else
+                            {
+                                sssss = h.sum.ToString();
+                            }
+
+                            string msg;
+
+                            if (h.isBust())
+                            {
+                                msg = "dl" + PlayerId + "ib" + sssss;
+                            }
+                            else
+                            {
+                                msg = "dl" + PlayerId + "kg" + sssss;
+                            }
+                            myClient.IOHandler.WriteLn(msg);
+                            break;
+                        }
+                    case "dc":
+                        {
+                            String ccc2 = text.Substring(6, 2);
+
+                            int cccc = ccc2[0];
+                            cccc -= 48;
+                            cccc++;
+                            char temp = ccc2.ToCharArray()[1];
+
+                            Card cardNew = new Card(cccc, temp);
+
+                            h.acceptCard(cardNew);
+                            handlabel.Text = "Your Hand:\n" + h.ToString() + "Sum: " + h.sum;
+                            break;
+                        }
+                    default:
+                        {
+                            label1.Text = "Unknown command from deckServer:\n" + text;
+                            break;
+                        }
+                }
+            }
+            else
+            {
+                switch (ccc)
+                {
+                    case "dc":
+                        {
+                            int cccc = short.Parse(c);
+                            cccc--;
+
+                            String ccc2 = text.Substring(6, 2);
+
+                            int cccccc = ccc2[0];
+                            cccccc -= 48;
+                            cccccc++;
+                            char temp = ccc2.ToCharArray()[1];
+
+                            Card cardNew = new Card(cccccc, temp);
+
+                            ((Hand)enemyhands[cccc]).acceptCard(cardNew);
+                            enemylabel.Text = calcenemyhands();
+                            break;
+                        }
+                }
+            }
+
+        }
+
+        private string calcenemyhands()
+        {
+
+            string temp = "";
+
+            for (int i = 0; i < enemyhands.Count; i++)
+            {
+                Hand h = (Hand)enemyhands[i];
+
+                string et = "";
+
+                if (h.cards.Count > 0)
+                {
+                    et += "Enemy Hand:\n";
+                    et += "??? of ???\n";
+                }
+                if (h.cards.Count > 1)
+                {
+                    for (int j = 1; j < h.cards.Count; j++)
+                    {
+
+                        et += ((Card)h.cards[j]).ToString();
+                        et += "\n";
+                    }
+                }
+
+                temp += et;
+                temp += "\n";
+            }
+
+            return temp;
+        }
+
+        private void setbuttons(bool yourturn)
+        {
+            hitbutton.Enabled = yourturn;
+            holdbutton.Enabled = yourturn;
+        }
+
+        private void hitbutton_Click(object sender, EventArgs e)
+        {
+            setbuttons(false);
+            string msg = "dl" + PlayerId + "rc";
+            myClient.IOHandler.WriteLn(msg);
+        }
+
+        private void holdbutton_Click(object sender, EventArgs e)
+        {
+            setbuttons(false);
+            string msg = "dl" + PlayerId + "id";
+            myClient.IOHandler.WriteLn(msg);
+        }
+
+
+    }
+}
