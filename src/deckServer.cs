@@ -109,11 +109,11 @@ namespace TCPtest
                 }
             }
 
-            while ((Connection != null) && (Connection.Connected()))
+            while ((AContext.Connection != null) && (AContext.Connection.Connected()))
             {
                 try
                 {
-                    String lime = Connection.IOHandler.ReadLn();
+                    String lime = AContext.Connection.IOHandler.ReadLn();
 		    	FileStream logfile = new FileStream("deck.log", FileMode.Append);
 		    	StreamWriter sw = new StreamWriter(logfile);
 		    	sw.WriteLine(lime);
