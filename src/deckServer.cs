@@ -33,6 +33,8 @@ namespace TCPtest
 
         public bool started;
 
+        static Object logsync = new Object();
+
         public deckServer()
         {
             InitializeComponent();
@@ -45,11 +47,7 @@ namespace TCPtest
 	    d.shuffle();
 	    refreshthis();
 
-	    FileStream logfile = new FileStream("deck.log", FileMode.Append);
-	    StreamWriter sw = new StreamWriter(logfile);
-	    sw.WriteLine(System.DateTime.Now);
-	    sw.Close();
-	    logfile.Close();
+	    writelog(System.DateTime.Now.ToString());
         }
 
         private void deckServ_OnExecute(Context AContext)
@@ -88,11 +86,7 @@ namespace TCPtest
 
                 Connection.IOHandler.WriteLn(msg);
 
-		FileStream logfile = new FileStream("deck.log", FileMode.Append);
-		StreamWriter sw = new StreamWriter(logfile);		
-		sw.WriteLine(msg);
-		sw.Close();
-		logfile.Close();
+		writelog(msg);
 
                 refreshthis();
                 }
@@ -101,11 +95,7 @@ namespace TCPtest
                     String msg = "ncdlas";
                     Connection.IOHandler.WriteLn(msg);
 
-		    FileStream logfile = new FileStream("deck.log", FileMode.Append);
-		    StreamWriter sw = new StreamWriter(logfile);		
-		    sw.WriteLine(msg);
-		    sw.Close();
-		    logfile.Close();
+		    writelog(msg);
                 }
             }
 
@@ -114,11 +104,7 @@ namespace TCPtest
                 try
                 {
                     String lime = AContext.Connection.IOHandler.ReadLn();
-		    	FileStream logfile = new FileStream("deck.log", FileMode.Append);
-		    	StreamWriter sw = new StreamWriter(logfile);
-		    	sw.WriteLine(lime);
-		    	sw.Close();
-		    	logfile.Close();
+		    	writelog(lime);
                     parseCommand(lime);
                 }
                 catch (EIdConnClosedGracefully)
@@ -130,6 +116,19 @@ namespace TCPtest
             refreshthis();
         }
 
+
+        //every thread writes deck.log through here, one at a time
+        private void writelog(String msg)
+        {
+            lock (logsync)
+            {
+                FileStream logfile = new FileStream("deck.log", FileMode.Append);
+                StreamWriter sw = new StreamWriter(logfile);
+                sw.WriteLine(msg);
+                sw.Close();
+                logfile.Close();
+            }
+        }
 
         private void SetText(string text)
         {
@@ -264,11 +263,7 @@ namespace TCPtest
                                 ((TCPConnection)connections[active]).IOHandler.WriteLn(sendback);
 
 				//LOGFILE!!!
-				FileStream logfile = new FileStream("deck.log", FileMode.Append);
-				StreamWriter sw = new StreamWriter(logfile);		
-				sw.WriteLine(sendback);
-				sw.Close();
-				logfile.Close();
+				writelog(sendback);
                             }
                             break;
                         }
@@ -281,11 +276,7 @@ namespace TCPtest
                                 ((TCPConnection)connections[active]).IOHandler.WriteLn(sendback);
 
 				//LOGFILE!!!
-				FileStream logfile = new FileStream("deck.log", FileMode.Append);
-				StreamWriter sw = new StreamWriter(logfile);		
-				sw.WriteLine(sendback);
-				sw.Close();
-				logfile.Close();
+				writelog(sendback);
 
 				numdone = numdone + 1;
                             }
@@ -335,11 +326,7 @@ namespace TCPtest
 
             String msg = (String)clients[active] + "dldc" + sss;
 
-	    FileStream logfile = new FileStream("deck.log", FileMode.Append);
-	    StreamWriter sw = new StreamWriter(logfile);		
-		sw.WriteLine(msg);
-		sw.Close();
-		logfile.Close();
+	    writelog(msg);
 
             foreach (TCPConnection con in connections)
             {
@@ -364,11 +351,7 @@ namespace TCPtest
 
 
 	    {
-	    FileStream logfile = new FileStream("deck.log", FileMode.Append);
-	    StreamWriter sw = new StreamWriter(logfile);		
-		sw.WriteLine(msg);
-		sw.Close();
-		logfile.Close();
+	    writelog(msg);
 	    }
 
             }
@@ -389,11 +372,7 @@ namespace TCPtest
                     String msg = (String)clients[j] + "dldc" + sss;
 
 		    {
-	    		FileStream logfile = new FileStream("deck.log", FileMode.Append);
-	    		StreamWriter sw = new StreamWriter(logfile);		
-	    		sw.WriteLine(msg);
-	    		sw.Close();
-	    		logfile.Close();
+	    		writelog(msg);
 	    	    }
 
 
@@ -438,11 +417,7 @@ namespace TCPtest
                 ((TCPConnection)connections[active]).IOHandler.WriteLn(msg);
 
 	    {
-	    		FileStream logfile = new FileStream("deck.log", FileMode.Append);
-	    		StreamWriter sw = new StreamWriter(logfile);		
-	    		sw.WriteLine(msg);
-	    		sw.Close();
-	    		logfile.Close();
+	    		writelog(msg);
 	    	    }
 
                 SetActiveText((String)clients[active]);
@@ -473,11 +448,7 @@ namespace TCPtest
 
 
 				{
-					FileStream logfile = new FileStream("deck.log", FileMode.Append);
-					StreamWriter sw = new StreamWriter(logfile);		
-					sw.WriteLine(msg);
-					sw.Close();
-					logfile.Close();
+					writelog(msg);
 				}
 			}
 			else if ((int)scores[i] > top)
@@ -495,11 +466,7 @@ namespace TCPtest
 				Connection.IOHandler.WriteLn(msg);
 
 				{
-					FileStream logfile = new FileStream("deck.log", FileMode.Append);
-					StreamWriter sw = new StreamWriter(logfile);		
-					sw.WriteLine(msg);
-					sw.Close();
-					logfile.Close();
+					writelog(msg);
 				}
 			}
 		
@@ -510,11 +477,7 @@ namespace TCPtest
 				Connection.IOHandler.WriteLn(msg);
 
 				{
-					FileStream logfile = new FileStream("deck.log", FileMode.Append);
-					StreamWriter sw = new StreamWriter(logfile);		
-					sw.WriteLine(msg);
-					sw.Close();
-					logfile.Close();
+					writelog(msg);
 				}
 			}
 		}	
