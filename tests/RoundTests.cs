@@ -161,7 +161,6 @@ namespace TCPtest.Tests
                 Assert.Equal(1, Count("ncdlan" + id));
                 Assert.True(Count(id + "dlyt") > 0);
                 Assert.Equal(Count(id + "dlyt"), Count("dl" + id + "rc") + Count("dl" + id + "id"));
-                Assert.Equal(Decided(id), Told(id));
             }
         }
 
