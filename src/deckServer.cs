@@ -52,11 +52,13 @@ namespace TCPtest
 
         private void deckServ_OnExecute(Context AContext)
         {
-            Connection = AContext.Connection;
+            TCPConnection Connection = AContext.Connection;
 
             if (clienthash != Connection.GetHashCode())
             {
                 if (started != true)
+                {
+                lock (clients)
                 {
                 clienthash = Connection.GetHashCode();
 
@@ -89,6 +91,7 @@ namespace TCPtest
 		writelog(msg);
 
                 refreshthis();
+                }
                 }
                 else
                 {
