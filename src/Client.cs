@@ -36,6 +36,10 @@ namespace TCPtest
             myClient = new TCPClient();
             myClient.Host = ip;
             myClient.Port = 4000;
+            if (ip == "")
+            {
+                return;
+            }
             myClient.Connect();
 
             timer1.Enabled = true;

@@ -41,6 +41,10 @@ namespace TCPtest
             myClient = new TCPClient();
             myClient.Host = ip;
             myClient.Port = 4000;
+            if (ip == "")
+            {
+                return;
+            }
             myClient.Connect();
 
             Random rand = new Random();

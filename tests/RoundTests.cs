@@ -11,12 +11,15 @@ using Xunit;
 namespace TCPtest.Tests
 {
     // One round on the real deckServer, which binds port 4000 for the whole test process:
-    // a Client played through its buttons and an enemy connect at once, then a Client joins late.
+    // a Client played through its buttons and an enemy connect at once (between them, a Client and
+    // an enemy whose host prompts are cancelled open without joining), then a Client joins late.
     public class Round
     {
         public deckServer server;
         public Client human, late;
         public enemy ai;
+        public Form[] cancelled;
+        int cancels;
         public bool hit, held;
         public string[] log;
         List<Form> dialogs = new List<Form>();
@@ -28,8 +31,21 @@ namespace TCPtest.Tests
             // The server's window stays busy while a host prompt is open on the players' thread
             // (Mono's caret is not safe across threads). Meanwhile both players connect,
             // so that the server handles their two connections at the same time.
-            Busy(delegate { return ai != null && ai.PlayerId != "nc" && human.PlayerId != "nc"; });
-            OnNewThread(delegate { Answer(); human = new Client(); human.Show(); ai = new enemy(); return ai; });
+            Busy(delegate { return ai != null; });
+            OnNewThread(delegate
+            {
+                Answer();
+                human = new Client();
+                human.Show();
+                cancels = 2;
+                cancelled = new Form[] { new Client(), new enemy() };
+                foreach (Form f in cancelled)
+                {
+                    f.Show();
+                }
+                ai = new enemy();
+                return ai;
+            });
             Until(delegate { return ai != null && ai.PlayerId != "nc"; });
             Thread.Sleep(1000); // a moment later, as a person would, Start Game
             server.Invoke((MethodInvoker)delegate { ((Button)server.Controls["startButton"]).PerformClick(); });
@@ -50,8 +66,8 @@ namespace TCPtest.Tests
                 });
                 return human.Controls["label1"].Text.Contains(": You");
             });
-            // the three host prompts, the late joiner's message, and last the server's "Game Ended."
-            Until(delegate { lock (dialogs) return dialogs.Count == 5; });
+            // the five host prompts, the late joiner's message, and last the server's "Game Ended."
+            Until(delegate { lock (dialogs) return dialogs.Count == 7; });
             log = File.ReadAllLines("deck.log");
         }
 
@@ -60,8 +76,8 @@ namespace TCPtest.Tests
             server.BeginInvoke((MethodInvoker)delegate { Until(until); });
         }
 
-        // a timer of the players' thread that answers its host prompts and message boxes,
-        // and counts the server's message box too
+        // a timer of the players' thread that answers its host prompts and message boxes
+        // (cancelling the next prompts while cancels lasts), and counts the server's message box too
         void Answer()
         {
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
@@ -75,7 +91,7 @@ namespace TCPtest.Tests
                         dialogs.Add(f);
                         if (!f.InvokeRequired)
                         {
-                            ((Button)f.AcceptButton).PerformClick();
+                            ((Button)(cancels-- > 0 ? f.CancelButton : f.AcceptButton)).PerformClick();
                         }
                     }
                 }
@@ -193,6 +209,13 @@ namespace TCPtest.Tests
             Assert.Equal(1, Count("ncdlas"));
             Assert.Equal("nc", round.late.PlayerId);
             Assert.False(round.late.Visible);
+        }
+
+        [Fact]
+        public void PlayersWhoseHostPromptIsCancelledOpenWithoutConnecting()
+        {
+            Assert.All(round.cancelled, f => Assert.True(f.Visible));
+            Assert.Equal(3, round.log.Count(l => l.StartsWith("ncdl")));
         }
 
         [Fact]
