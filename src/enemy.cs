@@ -106,6 +106,8 @@ namespace TCPtest
                         {
                             MessageBox.Show("Oh no! The game has already started!");
                             this.Hide();
+                            timer1.Enabled = false;
+                            myClient.Disconnect();
                             break;
                         }
                     case "an":

@@ -16,7 +16,7 @@ namespace Indy.Sockets
     // Line-based reading and writing on one connected socket.
     public class IOHandler
     {
-        Socket socket;
+        internal Socket socket;
         StringBuilder input = new StringBuilder();
         byte[] chunk = new byte[4096];
         internal bool closed;
@@ -163,6 +163,13 @@ namespace Indy.Sockets
         public void Connect()
         {
             IOHandler = new IOHandler(new TcpClient(Host, Port).Client);
+        }
+
+        // the server's next ReadLn on this connection raises EIdConnClosedGracefully
+        public void Disconnect()
+        {
+            IOHandler.closed = true;
+            IOHandler.socket.Close();
         }
     }
 }
