@@ -102,11 +102,11 @@ namespace TCPtest
                 }
             }
 
-            while ((AContext.Connection != null) && (AContext.Connection.Connected()))
+            while ((Connection != null) && (Connection.Connected()))
             {
                 try
                 {
-                    String lime = AContext.Connection.IOHandler.ReadLn();
+                    String lime = Connection.IOHandler.ReadLn();
 		    	writelog(lime);
                     parseCommand(lime);
                 }
