@@ -106,9 +106,9 @@ namespace TCPtest
             {
                 try
                 {
-                    String lime = Connection.IOHandler.ReadLn();
-		    	writelog(lime);
-                    parseCommand(lime);
+                    String line = Connection.IOHandler.ReadLn();
+		    	writelog(line);
+                    parseCommand(line);
                 }
                 catch (EIdConnClosedGracefully)
                 {
@@ -249,17 +249,17 @@ namespace TCPtest
                 return;
             }
 
-            String c = text.Substring(0, 2);
-            String cc = text.Substring(2, 2);
-            String ccc = text.Substring(4, 2);
+            String to = text.Substring(0, 2);
+            String from = text.Substring(2, 2);
+            String command = text.Substring(4, 2);
 
-            if (c == id)
+            if (to == id)
             {
-                switch (ccc)
+                switch (command)
                 {
                     case "rc":
                         {
-                            if (cc == (String) clients[active])
+                            if (from == (String) clients[active])
                             {
                                 dealcard();
                                 String sendback = (String)clients[active] + "dlny";
@@ -272,7 +272,7 @@ namespace TCPtest
                         }
                     case "id":
                         {
-                            if (cc == (String) clients[active])
+                            if (from == (String) clients[active])
                             {
                                 dones[active] = true;
                                 String sendback = (String)clients[active] + "dlny";
@@ -288,7 +288,7 @@ namespace TCPtest
                     case "kg":
                         {
                             int newscore;
-                            if (cc == (String) clients[active] && tryReadScore(text, out newscore))
+                            if (from == (String) clients[active] && tryReadScore(text, out newscore))
                             {
                                 scores[active] = newscore;
                                 advancegame();
@@ -298,7 +298,7 @@ namespace TCPtest
                     case "ib":
                         {
                             int newscore;
-                            if (cc == (String)clients[active] && tryReadScore(text, out newscore))
+                            if (from == (String)clients[active] && tryReadScore(text, out newscore))
                             {
                                 scores[active] = newscore;
                                 dones[active] = true;
