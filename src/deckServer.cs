@@ -322,12 +322,7 @@ namespace TCPtest
 
             Card c = d.deal();
 
-            char cc = c.suit;
-            int ccc = c.value - 1;
-            String ssss = ccc.ToString();
-            String sss = ssss + cc;
-
-            String msg = (String)clients[active] + "dldc" + sss;
+            String msg = (String)clients[active] + "dldc" + (c.value - 1) + c.suit;
 
 	    writelog(msg);
 
@@ -353,9 +348,7 @@ namespace TCPtest
                 ((TCPConnection)connections[i]).IOHandler.WriteLn(msg);
 
 
-	    {
 	    writelog(msg);
-	    }
 
             }
 
@@ -367,16 +360,9 @@ namespace TCPtest
                 {
                     Card c = d.deal();
 
-                    char cc = c.suit;
-                    int ccc = c.value - 1;
-                    String ssss = ccc.ToString();
-                    String sss = ssss + cc;
+                    String msg = (String)clients[j] + "dldc" + (c.value - 1) + c.suit;
 
-                    String msg = (String)clients[j] + "dldc" + sss;
-
-		    {
-	    		writelog(msg);
-	    	    }
+		    writelog(msg);
 
 
 
@@ -419,9 +405,7 @@ namespace TCPtest
                 Connection = (TCPConnection)connections[active];
                 ((TCPConnection)connections[active]).IOHandler.WriteLn(msg);
 
-	    {
-	    		writelog(msg);
-	    	    }
+	    writelog(msg);
 
                 SetActiveText((String)clients[active]);
                 refreshthis();
@@ -450,9 +434,7 @@ namespace TCPtest
 				Connection.IOHandler.WriteLn(msg);
 
 
-				{
-					writelog(msg);
-				}
+				writelog(msg);
 			}
 			else if ((int)scores[i] > top)
 			{
@@ -468,9 +450,7 @@ namespace TCPtest
 				Connection = (TCPConnection)connections[i];
 				Connection.IOHandler.WriteLn(msg);
 
-				{
-					writelog(msg);
-				}
+				writelog(msg);
 			}
 		
 			if ((int)scores[i] == top)
@@ -479,9 +459,7 @@ namespace TCPtest
 				Connection = (TCPConnection)connections[i];
 				Connection.IOHandler.WriteLn(msg);
 
-				{
-					writelog(msg);
-				}
+				writelog(msg);
 			}
 		}	
 		MessageBox.Show("Game Ended.");
