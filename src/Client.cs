@@ -75,12 +75,12 @@ namespace TCPtest
         public void parseCommand(string text)
         {
 
-            String c = text.Substring(0, 2);
-            String ccc = text.Substring(4, 2);
+            String to = text.Substring(0, 2);
+            String command = text.Substring(4, 2);
 
-            if (c == PlayerId)
+            if (to == PlayerId)
             {
-                switch (ccc)
+                switch (command)
                 {
                     case "yw":
                         {
@@ -113,49 +113,46 @@ namespace TCPtest
                         }
                     case "np":
                         {
-                            string cccccccc = text.Substring(6, 1);
-                            int cccccc = cccccccc[0];
-                            cccccc = cccccc - 48;
-                            nump = cccccc;
+                            nump = text[6] - 48;
                             setupArray();
                             break;
                         }
                     case "ny":
                         {
                             setbuttons(false);
-                            string sssss = "";
+                            string tsum = "";
                             if (h.sum < 10)
                             {
-                                sssss = "0" + h.sum.ToString();
+                                tsum = "0" + h.sum.ToString();
                             }
                             else
                             {
-                                sssss = h.sum.ToString();
+                                tsum = h.sum.ToString();
                             }
 
                             string msg;
 
                             if (h.isBust())
                             {
-                                msg = "dl" + PlayerId + "ib" + sssss;
+                                msg = "dl" + PlayerId + "ib" + tsum;
                             }
                             else
                             {
-                                msg = "dl" + PlayerId + "kg" + sssss;
+                                msg = "dl" + PlayerId + "kg" + tsum;
                             }
                             myClient.IOHandler.WriteLn(msg);
                             break;
                         }
                     case "dc":
                         {
-                            String ccc2 = text.Substring(6, 2);
+                            String card = text.Substring(6, 2);
 
-                            int cccc = ccc2[0];
-                            cccc -= 48;
-                            cccc++;
-                            char temp = ccc2.ToCharArray()[1];
+                            int value = card[0];
+                            value -= 48;
+                            value++;
+                            char suit = card[1];
 
-                            Card cardNew = new Card(cccc, temp);
+                            Card cardNew = new Card(value, suit);
 
                             h.acceptCard(cardNew);
                             handlabel.Text = "Your Hand:\n" + h.ToString() + "Sum: " + h.sum;
@@ -170,23 +167,23 @@ namespace TCPtest
             }
             else
             {
-                switch (ccc)
+                switch (command)
                 {
                     case "dc":
                         {
-                            int cccc = short.Parse(c);
-                            cccc--;
+                            int player = short.Parse(to);
+                            player--;
 
-                            String ccc2 = text.Substring(6, 2);
+                            String card = text.Substring(6, 2);
 
-                            int cccccc = ccc2[0];
-                            cccccc -= 48;
-                            cccccc++;
-                            char temp = ccc2.ToCharArray()[1];
+                            int value = card[0];
+                            value -= 48;
+                            value++;
+                            char suit = card[1];
 
-                            Card cardNew = new Card(cccccc, temp);
+                            Card cardNew = new Card(value, suit);
 
-                            ((Hand)enemyhands[cccc]).acceptCard(cardNew);
+                            ((Hand)enemyhands[player]).acceptCard(cardNew);
                             enemylabel.Text = calcenemyhands();
                             break;
                         }
